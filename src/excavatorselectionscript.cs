@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Whether the excavator is selected; shift tints by it.
+/// </summary>
+public class excavatorselectionscript : MonoBehaviour {
+	public static bool selection;
+}
