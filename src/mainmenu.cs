@@ -123,13 +123,12 @@ public class mainmenu : MonoBehaviour {
 				Application.Quit();
 			}
 			
-			// Closing the dialog restores fb, play and moreapps, but not exit, which the exit
-			// branch hid.
 			if(hit.collider.gameObject==no)
             {
 				Debug.Log("quit");
 				dialogexit.SetActive(false);
 				fb.SetActive(true);
+				exit.SetActive(true);
 				play.SetActive(true);
 				moreapps.SetActive(true);
 			}
