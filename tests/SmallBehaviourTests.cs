@@ -75,7 +75,7 @@ public class SmallBehaviourTests : HostTest {
 		new GameObject("sprites").AddComponent<spriteRenderer>();
 		Engine.Frame();
 		GameObject quad = GameObject.Find("Quad");
-		Engine.Run(3);
+		Engine.Run(3.1f);
 		Assert.False(quad.activeSelf);
 		Engine.Run(3);
 		Assert.True(quad.activeSelf);

@@ -36,7 +36,7 @@ namespace UnityEngine {
 		}
 
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy {
+		internal bool activeInHierarchy {
 			get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
