@@ -81,7 +81,7 @@ public class Scene {
 		this[who].SendMessage("OnTriggerEnter", collider);
 	}
 
-	public GameObject Camera() {
+	public GameObject MainCamera() {
 		GameObject cam = this["MainCamera"];
 		cam.tag = "MainCamera";
 		cam.AddComponent<Camera>();
@@ -92,7 +92,7 @@ public class Scene {
 	/// <summary>Scene 2: five level tiles, locked until LevelSelection opens them.</summary>
 	public static Scene LevelMenu() {
 		Scene s = new Scene();
-		s.Camera();
+		s.MainCamera();
 		LevelSelection menu = s.Add<LevelSelection>("MainCamera");
 		menu.levels = new GameObject[5];
 		for (int i = 0; i < 5; i++) {
@@ -116,7 +116,7 @@ public class Scene {
 		player.AddComponent<Rotation>();
 		GameObject[] lives = { s["life1"], s["life2"], s["life3"] };
 		s.Add<targetDetection>("Player").life = lives;
-		s.Camera();
+		s.MainCamera();
 		s.Add<GameDialogs>("MainCamera").lives = lives;
 		s.Add<TimeController>("MainCamera");
 		s.Add<spritRender>("MainCamera");

@@ -6,7 +6,7 @@ public class ForkliftTests : HostTest {
 	static Scene Forklift() {
 		Scene.Load(9);
 		Scene s = new Scene();
-		s.Camera();
+		s.MainCamera();
 		s.Add<CameraFollow>("MainCamera").tar1.position = new Vector3(5, 5, 5);
 		s["forklifter"].AddComponent<Rigidbody>();
 		s.Add<ForkLifterTargetDetection>("forklifter");

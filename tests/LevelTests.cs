@@ -56,7 +56,7 @@ public class LevelTests : HostTest {
 		GameObject van = s["van"];
 		van.AddComponent<Rotation>().enabled = false;
 		van.AddComponent<Rigidbody>().isKinematic = true;
-		s.Camera().AddComponent<TimeController>().enabled = false;
+		s.MainCamera().AddComponent<TimeController>().enabled = false;
 		string[] hud = { "time", "pause", "life1", "life2", "life3", "life4", "life5", "brake", "gear", "race" };
 		foreach (string name in hud) s[name].SetActive(false);
 		s.Tap("play");
@@ -106,6 +106,8 @@ public class LevelTests : HostTest {
 				Assert.True(s["controls"].activeSelf);
 				Assert.False(player.GetComponent<Rigidbody>().isKinematic);
 				for (int i = 0; i < 4; i++) Assert.Equal(i == stop, pods[i].enabled);
+				Vector3 next = s["destination" + (stop + 1)].transform.position - arrow.transform.position;
+				AssertNear(next * (1 / next.magnitude), Forward(arrow));
 			}
 		}
 		Assert.Equal(scene - 1, PlayerPrefs.GetInt("LevelOpen"));

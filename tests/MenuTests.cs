@@ -6,7 +6,7 @@ public class MenuTests : HostTest {
 	/// hidden exit dialog.</summary>
 	static Scene MainMenu() {
 		Scene s = new Scene();
-		s.Camera();
+		s.MainCamera();
 		mainmenu menu = s.Add<mainmenu>("MainCamera");
 		string[] buttons = { "play", "moreapps", "PrivacyPolicy", "feedback", "exit", "yes", "no" };
 		for (int i = 0; i < buttons.Length; i++) s.Button(buttons[i], 2 * i);
