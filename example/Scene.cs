@@ -30,6 +30,9 @@ public class Scene {
 		"tapToDeliverSprite4 destination2 destination3 destination4 dest2Follow dest3Follow dest4Follow " +
 		"newPlayer newTruckFollow innerView innerView1 dashboard";
 
+	/// <summary>The waiting customers' triggers of stops 1 to 4.</summary>
+	public static readonly string[] hurdles = { "waitingcustomerhurdle", "waitingCustomerHurdle2", "waitingCustomerHurdle3", "waitingCustomerHurdle4" };
+
 	/// <summary>The scene's object of that name, made on first use.</summary>
 	public GameObject this[string name] {
 		get {
@@ -133,7 +136,6 @@ public class Scene {
 		arrow.AddComponent<TargetPod2>().target = s["destination3"].transform;
 		arrow.AddComponent<TargetPod3>().target = s["destination4"].transform;
 		arrow.GetComponent<TargetPod1>().enabled = arrow.GetComponent<TargetPod2>().enabled = arrow.GetComponent<TargetPod3>().enabled = false;
-		string[] hurdles = { "waitingcustomerhurdle", "waitingCustomerHurdle2", "waitingCustomerHurdle3", "waitingCustomerHurdle4" };
 		for (int i = 0; i < 4; i++) {
 			string stop = (i + 1).ToString();
 			s[hurdles[i]].AddComponent<BoxCollider>();

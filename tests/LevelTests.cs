@@ -2,8 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class LevelTests : HostTest {
-	static readonly string[] hurdles = { "waitingcustomerhurdle", "waitingCustomerHurdle2", "waitingCustomerHurdle3", "waitingCustomerHurdle4" };
-
 	static Scene Level(int scene) {
 		Scene.Load(scene);
 		return Scene.Delivery();
@@ -80,7 +78,7 @@ public class LevelTests : HostTest {
 		Behaviour[] pods = { arrow.GetComponent<TargetPod>(), arrow.GetComponent<TargetPod1>(), arrow.GetComponent<TargetPod2>(), arrow.GetComponent<TargetPod3>() };
 		for (int stop = 1; stop <= stops; stop++) {
 			string n = stop == 1 ? "" : stop.ToString();
-			s.Enter("Player", hurdles[stop - 1]);
+			s.Enter("Player", Scene.hurdles[stop - 1]);
 			Assert.True(s["waitingCustomerSprite" + n].activeSelf);
 
 			s.Enter("Player", "destination" + stop);
