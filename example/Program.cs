@@ -15,7 +15,8 @@ public static class Program {
 		Scene level = Scene.Delivery();
 		Engine.Run(9);
 		Console.WriteLine("== Intro over: mission shown " + level["mission"].activeSelf + ", controls shown " + level["controls"].activeSelf);
-		level["MainCamera"].GetComponent<GameDialogs>().Btn_Play();
+		GameDialogs dialogs = level["MainCamera"].GetComponent<GameDialogs>();
+		dialogs.Btn_Play();
 		Engine.Frame();
 		Console.WriteLine("== Btn_Play: mission shown " + level["mission"].activeSelf + ", controls shown " + level["controls"].activeSelf);
 
@@ -26,7 +27,7 @@ public static class Program {
 		Engine.Frame();
 		Console.WriteLine("== Destination1: points " + level["points"].GetComponent<TextMesh>().text + ", tap to deliver shown " + level["tapToDeliverSprite"].activeSelf);
 
-		level["MainCamera"].GetComponent<GameDialogs>().Btn_TapToSell();
+		dialogs.Btn_TapToSell();
 		Engine.Run(2.1f);
 		Console.WriteLine("== Btn_TapToSell, 2 s later: success shown " + level["success"].activeSelf + ", time left " +
 			level["time"].GetComponent<TextMesh>().text + ", points " + level["points"].GetComponent<TextMesh>().text +

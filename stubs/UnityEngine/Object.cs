@@ -59,20 +59,16 @@ namespace UnityEngine {
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }
 
-		public void SendMessage(string methodName, object value) {
-			if (!Receive(methodName, value)) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
+		public void SendMessage(string methodName, object value) { Send(methodName, value, false); }
+		public void SendMessageUpwards(string methodName) { Send(methodName, null, true); }
 
-		public void SendMessageUpwards(string methodName) {
+		/// <summary>Calls the method on every behaviour of this object, and of each parent upwards.</summary>
+		void Send(string methodName, object value, bool upwards) {
 			bool received = false;
-			for (Transform t = transform; t != null; t = t.parent) received |= t.gameObject.Receive(methodName, null);
+			for (Transform t = transform; t != null; t = upwards ? t.parent : null) {
+				foreach (MonoBehaviour b in t.gameObject.components.OfType<MonoBehaviour>().ToArray()) received |= Engine.Call(b, methodName, value);
+			}
 			if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		bool Receive(string methodName, object value) {
-			bool received = false;
-			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) received |= Engine.Call(b, methodName, value);
-			return received;
 		}
 
 		/// <summary>The first active object of that name; "a/b" finds b under a parent named a.</summary>
