@@ -130,12 +130,14 @@ public class Scene {
 			mount.parent = player.transform;
 			mount.position = new Vector3(n++, 3, -6);
 		}
-		GameObject arrow = s["arrow"];
-		arrow.AddComponent<TargetPod>().target = s["destination1"].transform;
-		arrow.AddComponent<TargetPod1>().target = s["destination2"].transform;
-		arrow.AddComponent<TargetPod2>().target = s["destination3"].transform;
-		arrow.AddComponent<TargetPod3>().target = s["destination4"].transform;
-		arrow.GetComponent<TargetPod1>().enabled = arrow.GetComponent<TargetPod2>().enabled = arrow.GetComponent<TargetPod3>().enabled = false;
+		foreach (string name in new[] { "arrow", "arrow1" }) {
+			GameObject arrow = s[name];
+			arrow.AddComponent<TargetPod>().target = s["destination1"].transform;
+			arrow.AddComponent<TargetPod1>().target = s["destination2"].transform;
+			arrow.AddComponent<TargetPod2>().target = s["destination3"].transform;
+			arrow.AddComponent<TargetPod3>().target = s["destination4"].transform;
+			arrow.GetComponent<TargetPod1>().enabled = arrow.GetComponent<TargetPod2>().enabled = arrow.GetComponent<TargetPod3>().enabled = false;
+		}
 		for (int i = 0; i < 4; i++) {
 			string stop = (i + 1).ToString();
 			s[hurdles[i]].AddComponent<BoxCollider>();

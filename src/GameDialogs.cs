@@ -397,21 +397,27 @@ public class GameDialogs : MonoBehaviour {
 		yield return new WaitForSeconds(2);
 		GameObject.FindWithTag ("Player").GetComponent<Rigidbody>().isKinematic = false;
 		arrow.SetActive (true);
-		// The arrow moves to the next target by turning off the current TargetPod and turning on
-		// the next one; the active person shows which stop was just served.
+		// The arrows of both trucks move to the next target by turning off the current TargetPod
+		// and turning on the next one; the active person shows which stop was just served.
 		if((Application.loadedLevel == 4 || Application.loadedLevel == 5 || Application.loadedLevel == 6 || Application.loadedLevel == 7) && person.activeSelf){
 			((TargetPod) arrow.GetComponent (typeof(TargetPod))).enabled = false;
 			((TargetPod1) arrow.GetComponent (typeof(TargetPod1))).enabled = true;
+			((TargetPod) arrow1.GetComponent (typeof(TargetPod))).enabled = false;
+			((TargetPod1) arrow1.GetComponent (typeof(TargetPod1))).enabled = true;
 			person.SetActive(false);
 		}
 		else if((Application.loadedLevel == 6 || Application.loadedLevel == 7) && person2.activeSelf){
 			((TargetPod1) arrow.GetComponent (typeof(TargetPod1))).enabled = false;
 			((TargetPod2) arrow.GetComponent (typeof(TargetPod2))).enabled = true;
+			((TargetPod1) arrow1.GetComponent (typeof(TargetPod1))).enabled = false;
+			((TargetPod2) arrow1.GetComponent (typeof(TargetPod2))).enabled = true;
 			person2.SetActive(false);
 		}
 		else if(Application.loadedLevel == 7 && person3.activeSelf){
 			((TargetPod2) arrow.GetComponent (typeof(TargetPod2))).enabled = false;
 			((TargetPod3) arrow.GetComponent (typeof(TargetPod3))).enabled = true;
+			((TargetPod2) arrow1.GetComponent (typeof(TargetPod2))).enabled = false;
+			((TargetPod3) arrow1.GetComponent (typeof(TargetPod3))).enabled = true;
 			person3.SetActive(false);
 		}
 		
@@ -462,9 +468,11 @@ public class GameDialogs : MonoBehaviour {
 				arrow.SetActive(true);
 				backpart.SetActive(true);
 				character.SetActive(true);
-				deliveryPackage.SetActive(true);
+				// A package comes back only while its stop is still to be served: stop 1 until
+				// destination1 closes, stop 2 until destination2, opened after it, closes too.
+				deliveryPackage.SetActive(destination1.activeSelf);
 				if(deliveryPackage2 != null){
-					deliveryPackage2.SetActive(true);
+					deliveryPackage2.SetActive(destination1.activeSelf || destination2.activeSelf);
 				}
 				is_on = false;
 				
@@ -503,9 +511,9 @@ public class GameDialogs : MonoBehaviour {
 				arrow1.SetActive(true);
 				backpart1.SetActive(true);
 				character1.SetActive(true);
-				newDeliveryPackage.SetActive(true);
+				newDeliveryPackage.SetActive(destination1.activeSelf);
 				if(newDeliveryPackage2 != null){
-					newDeliveryPackage2.SetActive(true);
+					newDeliveryPackage2.SetActive(destination1.activeSelf || destination2.activeSelf);
 				}
 				is_on = false;
 				

@@ -293,6 +293,17 @@ public class LevelTests : HostTest {
 		Assert.All(outsideNew, name => Assert.False(s[name].activeSelf));
 		AssertView(s, dialogs.Btn_Inner_View, "tar6");
 		Assert.All(outsideNew, name => Assert.True(s[name].activeSelf));
+
+		// A stop served from the new truck moves its arrow on, and the inner view and back keeps
+		// the delivered package off the truck.
+		dialogs.Btn_TapToSell();
+		Engine.Run(2.1f);
+		Assert.False(s["arrow1"].GetComponent<TargetPod>().enabled);
+		Assert.True(s["arrow1"].GetComponent<TargetPod1>().enabled);
+		dialogs.Btn_Inner_View();
+		dialogs.Btn_Inner_View();
+		Assert.False(s["newDeliveryPackage"].activeSelf);
+		Assert.True(s["newDeliveryPackage2"].activeSelf);
 	}
 
 	static void AssertView(Scene s, System.Action button, string mount) {
