@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Calls Play every frame, which restarts the clip each frame.
+/// Starts the clip and, once it has ended, starts it again, so it plays on without restarting.
 /// </summary>
 public class s : MonoBehaviour {
 	void Start () {
@@ -9,6 +9,7 @@ public class s : MonoBehaviour {
 	}
 	
 	void Update () {
-		transform.audio.Play();
+		if(!transform.audio.isPlaying)
+			transform.audio.Play();
 	}
 }

@@ -46,12 +46,12 @@ public class SmallBehaviourTests : HostTest {
 	}
 
 	[Fact]
-	public void SPlaysItsSoundEachFrame() {
+	public void SStartsItsSoundOnceAndKeepsItPlaying() {
 		GameObject speaker = new GameObject("speaker");
 		speaker.AddComponent<AudioSource>();
 		speaker.AddComponent<s>();
 		Engine.Run(0.1f);
-		Assert.Equal(5, speaker.GetComponent<AudioSource>().plays);
+		Assert.Equal(1, speaker.GetComponent<AudioSource>().plays);
 	}
 
 	[Theory]

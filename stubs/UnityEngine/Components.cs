@@ -114,11 +114,13 @@ namespace UnityEngine {
 
 	public class AudioClip : Object { }
 
-	/// <summary>Remembers the clips played once and how often Play was called.</summary>
+	/// <summary>Remembers the clips played once and how often Play was called. There are no clip
+	/// lengths here, so a source once played stays playing.</summary>
 	public class AudioSource : Behaviour {
 		public readonly List<AudioClip> oneShots = new List<AudioClip>();
 		public int plays;
 
+		public bool isPlaying { get { return plays > 0; } }
 		public void PlayOneShot(AudioClip clip) { oneShots.Add(clip); }
 		public void Play() { plays++; }
 	}
