@@ -71,10 +71,12 @@ public static int totalLife;
 			// other scenes show it at once.
 			if(Application.loadedLevel==6)
 			{
-				_unrealistic.SetActive(true);
-				// This check runs every frame, so while the condition holds a new GameOver
-				// coroutine starts each frame.
-				StartCoroutine(GameOver(2));
+				// This check runs every frame, so only the frame that first shows _unrealistic starts
+				// the GameOver coroutine.
+				if(!_unrealistic.activeSelf){
+					_unrealistic.SetActive(true);
+					StartCoroutine(GameOver(2));
+				}
 
 			}
 			else
@@ -94,9 +96,10 @@ public static int totalLife;
 	
 				if(Application.loadedLevel==6)
 				{
-					_unrealistic.SetActive(true);
-					StartCoroutine(GameOver(2));
-					
+					if(!_unrealistic.activeSelf){
+						_unrealistic.SetActive(true);
+						StartCoroutine(GameOver(2));
+					}
 				}
 				else
 				{
@@ -116,9 +119,10 @@ public static int totalLife;
 				
 				if(Application.loadedLevel==6)
 				{
-					_unrealistic.SetActive(true);
-					StartCoroutine(GameOver(2));
-					
+					if(!_unrealistic.activeSelf){
+						_unrealistic.SetActive(true);
+						StartCoroutine(GameOver(2));
+					}
 				}
 				else
 				{
@@ -138,9 +142,10 @@ public static int totalLife;
 				
 				if(Application.loadedLevel==6)
 				{
-					_unrealistic.SetActive(true);
-					StartCoroutine(GameOver(2));
-					
+					if(!_unrealistic.activeSelf){
+						_unrealistic.SetActive(true);
+						StartCoroutine(GameOver(2));
+					}
 				}
 				else
 				{
