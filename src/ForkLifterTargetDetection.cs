@@ -56,7 +56,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
 			// clears it after its 1.5 s wait.
 			GetComponent<Rigidbody>().isKinematic = true;
 			StartCoroutine ("LiftBoxes");
-			((TargetPod) arrow.GetComponent(typeof(TargetPod))).enabled = false;
+			arrow.GetComponent<TargetPod>().enabled = false;
 			arrow.SetActive(false);
 			// Hiding the pickup trigger stops a second entry from starting another LiftBoxes
 			// before this one ends.
@@ -69,7 +69,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
 			transform.rotation = parking2.transform.rotation;
 			GetComponent<Rigidbody>().isKinematic = true;
 			StartCoroutine ("PutBoxes");
-			((TargetPod1) arrow.GetComponent(typeof(TargetPod1))).enabled = false;
+			arrow.GetComponent<TargetPod1>().enabled = false;
 			arrow.SetActive(false);
 			parking2.SetActive(false);
 			prakingRef2.SetActive(false);
@@ -103,7 +103,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
 		prakingRef2.SetActive(true);
 		GetComponent<Rigidbody>().isKinematic = false;
 		arrow.SetActive(true);
-		((TargetPod1) arrow.GetComponent(typeof(TargetPod1))).enabled = true;
+		arrow.GetComponent<TargetPod1>().enabled = true;
 	}
 
 	IEnumerator PutBoxes(){
@@ -144,7 +144,7 @@ public class ForkLifterTargetDetection : MonoBehaviour {
 		parkingRef1.SetActive(true);
 		GetComponent<Rigidbody>().isKinematic = false;
 		arrow.SetActive(true);
-		((TargetPod) arrow.GetComponent(typeof(TargetPod))).enabled = true;
+		arrow.GetComponent<TargetPod>().enabled = true;
 	}
 
 

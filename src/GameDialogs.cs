@@ -160,7 +160,7 @@ public class GameDialogs : MonoBehaviour {
 		controls.SetActive(false);
 		//_______________SHOWING SUCCESS LEVEL DIALOG
 		time.text = (TimeController.timeToCompleteLevels[Application.loadedLevel] - System.Convert.ToInt32(TimeController.timeToCompleteLevel)).ToString() + " s"  ;
-		((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = false;
+		GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = false;
 		//_______________________Points hack if player forget to save
 		if(PlayerPrefs.GetInt("points") == 0){
 			Debug.Log("Current abount of money: " + PlayerPrefs.GetInt("points"));
@@ -189,7 +189,7 @@ public class GameDialogs : MonoBehaviour {
 		if(controls.activeSelf){
 			TimeController.isGamePaused = true;
 			controls.SetActive(false);
-			((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = false;
+			GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = false;
 			
 			failed.SetActive(true);
 			//__________SOUND
@@ -206,7 +206,7 @@ public class GameDialogs : MonoBehaviour {
 			controls.SetActive(false);
 			TimeController.isGamePaused = true;
 			Time.timeScale = 0;
-			((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = false;
+			GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = false;
 			GameObject.FindWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = true;
 			paused.SetActive(true);
 		}
@@ -217,7 +217,7 @@ public class GameDialogs : MonoBehaviour {
 			MoPubAds.showAd (MoPubAds._interstitialOnGpEndId);
 			TimeController.isGamePaused = true;
 			controls.SetActive(false);
-			((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = false;
+			GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = false;
 			gameover.SetActive(true);
 			//_______________SOUND
 			audio.PlayOneShot(fail);
@@ -232,7 +232,7 @@ public class GameDialogs : MonoBehaviour {
 			// Sets isTimeOver rather than isGamePaused, unlike the other dialogs.
 			TimeController.isTimeOver = true;
 			controls.SetActive(false);
-			((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = false;
+			GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = false;
 			timesup.SetActive(true);
 			//__________SOUND
 			audio.PlayOneShot(fail);
@@ -259,9 +259,9 @@ public class GameDialogs : MonoBehaviour {
 		// restarts time.
 		mission.GetComponent<Missions> ().isMissionTyping = true;
 		mission.SetActive (false);
-		((TimeController)GameObject.FindWithTag ("MainCamera").GetComponent (typeof(TimeController))).enabled = true;
+		GameObject.FindWithTag ("MainCamera").GetComponent<TimeController> ().enabled = true;
 		controls.SetActive (true);
-		((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = true;
+		GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = true;
 		GameObject.FindWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = false;
 		Time.timeScale = 1;
 		TimeController.isGamePaused = false;
@@ -270,9 +270,9 @@ public class GameDialogs : MonoBehaviour {
 	public void Btn_Resume(){
 		MoPubAds.hideBanner ();
 		paused.SetActive(false);
-		((TimeController)GameObject.FindWithTag ("MainCamera").GetComponent (typeof(TimeController))).enabled = true;
+		GameObject.FindWithTag ("MainCamera").GetComponent<TimeController> ().enabled = true;
 		controls.SetActive (true);
-		((Rotation)GameObject.FindWithTag ("Player").GetComponent (typeof(Rotation))).enabled = true;
+		GameObject.FindWithTag ("Player").GetComponent<Rotation> ().enabled = true;
 		GameObject.FindWithTag ("Player").GetComponent<Rigidbody> ().isKinematic = false;
 		Time.timeScale = 1;
 		TimeController.isGamePaused = false;
@@ -400,24 +400,24 @@ public class GameDialogs : MonoBehaviour {
 		// The arrows of both trucks move to the next target by turning off the current TargetPod
 		// and turning on the next one; the active person shows which stop was just served.
 		if((Application.loadedLevel == 4 || Application.loadedLevel == 5 || Application.loadedLevel == 6 || Application.loadedLevel == 7) && person.activeSelf){
-			((TargetPod) arrow.GetComponent (typeof(TargetPod))).enabled = false;
-			((TargetPod1) arrow.GetComponent (typeof(TargetPod1))).enabled = true;
-			((TargetPod) arrow1.GetComponent (typeof(TargetPod))).enabled = false;
-			((TargetPod1) arrow1.GetComponent (typeof(TargetPod1))).enabled = true;
+			arrow.GetComponent<TargetPod> ().enabled = false;
+			arrow.GetComponent<TargetPod1> ().enabled = true;
+			arrow1.GetComponent<TargetPod> ().enabled = false;
+			arrow1.GetComponent<TargetPod1> ().enabled = true;
 			person.SetActive(false);
 		}
 		else if((Application.loadedLevel == 6 || Application.loadedLevel == 7) && person2.activeSelf){
-			((TargetPod1) arrow.GetComponent (typeof(TargetPod1))).enabled = false;
-			((TargetPod2) arrow.GetComponent (typeof(TargetPod2))).enabled = true;
-			((TargetPod1) arrow1.GetComponent (typeof(TargetPod1))).enabled = false;
-			((TargetPod2) arrow1.GetComponent (typeof(TargetPod2))).enabled = true;
+			arrow.GetComponent<TargetPod1> ().enabled = false;
+			arrow.GetComponent<TargetPod2> ().enabled = true;
+			arrow1.GetComponent<TargetPod1> ().enabled = false;
+			arrow1.GetComponent<TargetPod2> ().enabled = true;
 			person2.SetActive(false);
 		}
 		else if(Application.loadedLevel == 7 && person3.activeSelf){
-			((TargetPod2) arrow.GetComponent (typeof(TargetPod2))).enabled = false;
-			((TargetPod3) arrow.GetComponent (typeof(TargetPod3))).enabled = true;
-			((TargetPod2) arrow1.GetComponent (typeof(TargetPod2))).enabled = false;
-			((TargetPod3) arrow1.GetComponent (typeof(TargetPod3))).enabled = true;
+			arrow.GetComponent<TargetPod2> ().enabled = false;
+			arrow.GetComponent<TargetPod3> ().enabled = true;
+			arrow1.GetComponent<TargetPod2> ().enabled = false;
+			arrow1.GetComponent<TargetPod3> ().enabled = true;
 			person3.SetActive(false);
 		}
 		

@@ -95,7 +95,6 @@ namespace UnityEngine {
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
-		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public void SendMessageUpwards(string methodName) { gameObject.SendMessageUpwards(methodName); }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
