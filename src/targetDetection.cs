@@ -167,7 +167,7 @@ public static int totalLife;
 			
 			// The van snaps to the parking point and turns kinematic, halting it until delivery is
 			// finished.
-			transform.position=new Vector3(parkingRef1.transform.position.x,parkingRef1.transform.position.y,parkingRef1.transform.position.z);  
+			transform.position=parkingRef1.transform.position;  
 			GetComponent<Rigidbody>().isKinematic=true;
 			
 			arrow.SetActive(false);
@@ -209,7 +209,7 @@ public static int totalLife;
 			col.collider.gameObject.GetComponent<BoxCollider>().enabled=false;
 			
 			
-			transform.position=new Vector3(parkingRef2.transform.position.x,parkingRef2.transform.position.y,parkingRef2.transform.position.z);  
+			transform.position=parkingRef2.transform.position;  
 			GetComponent<Rigidbody>().isKinematic=true;
 
 			arrow.SetActive(false);
